@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ITHit.WebDAV.Server.Wizard5_8_3741_10;
 
@@ -18,7 +19,7 @@ namespace SetITHitWebDAVServerLicense
         [STAThread]
         static int Main(string[] args)
         {
-            // Returns 1 with no arguments; any unrecognised argument falls through and returns 0.
+            // Returns 1 with no arguments or an unrecognised one.
             if (args.Length < 1)
             {
                 return 1;
@@ -38,13 +39,14 @@ namespace SetITHitWebDAVServerLicense
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
+                    return 1;
                 }
-                // Returns 0 even when the wizard throws; the error is reported only through the
-                // message box.
+                // Returns 0 once the wizard is closed; when it throws, the error is shown in the
+                // message box and 1 is returned.
                 return 0;
             }
 
-            return 0;
+            return 1;
         }
 
         private static Assembly currentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
@@ -55,7 +57,7 @@ namespace SetITHitWebDAVServerLicense
             {
                 return Assembly.LoadFrom(
                     Path.Combine(
-                        Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().EscapedCodeBase).LocalPath),
+                        Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().EscapedCodeBase).LocalPath),
                         "ITHit.WebDAV.Server.Wizard.dll"));
             }
             // Returning null lets other handlers or the normal probe failure handle every other
@@ -63,6 +65,7 @@ namespace SetITHitWebDAVServerLicense
             return null;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RunRegWizard()
         {
             // Kept in its own method so the JIT resolves the wizard assembly only when this runs,
